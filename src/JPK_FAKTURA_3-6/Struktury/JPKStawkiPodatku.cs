@@ -1,0 +1,74 @@
+namespace Schemat_JPKFA_1 {
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://jpk.mf.gov.pl/wzor/2016/03/09/03095/")]
+    public class JPKStawkiPodatku {
+        
+        private decimal stawka1Field;
+        
+        private decimal stawka2Field;
+        
+        private decimal stawka3Field;
+        
+        private decimal stawka4Field;
+        
+        private decimal stawka5Field;
+        
+        public JPKStawkiPodatku() {
+            this.stawka1Field = ((decimal)(0.23M));
+            this.stawka2Field = ((decimal)(0.08M));
+            this.stawka3Field = ((decimal)(0.05M));
+            this.stawka4Field = ((decimal)(0.00M));
+            this.stawka5Field = ((decimal)(0.00M));
+        }
+        
+        public decimal Stawka1 {
+            get {
+                return this.stawka1Field;
+            }
+            set {
+                this.stawka1Field = value;
+            }
+        }
+        
+        public decimal Stawka2 {
+            get {
+                return this.stawka2Field;
+            }
+            set {
+                this.stawka2Field = value;
+            }
+        }
+        
+        public decimal Stawka3 {
+            get {
+                return this.stawka3Field;
+            }
+            set {
+                this.stawka3Field = value;
+            }
+        }
+        
+        public decimal Stawka4 {
+            get {
+                return this.stawka4Field;
+            }
+            set {
+                this.stawka4Field = value;
+            }
+        }
+        
+        public decimal Stawka5 {
+            get {
+                return this.stawka5Field;
+            }
+            set {
+                this.stawka5Field = value;
+            }
+        }
+    }
+}
