@@ -367,7 +367,7 @@ namespace SelreDor.VAT_Class {
 				result += wierszSprzedazy.K_16 + wierszSprzedazy.K_18 + wierszSprzedazy.K_20 +
 					wierszSprzedazy.K_24 + wierszSprzedazy.K_26 + wierszSprzedazy.K_28 +
 					wierszSprzedazy.K_30 + wierszSprzedazy.K_33 + wierszSprzedazy.K_35 +
-					wierszSprzedazy.K_36 - wierszSprzedazy.K_38;
+					wierszSprzedazy.K_36 + wierszSprzedazy.K_37 - wierszSprzedazy.K_38;
 
 
 

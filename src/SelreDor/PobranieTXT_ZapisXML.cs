@@ -2107,7 +2107,7 @@ namespace SelreDor
 
 
 
-            mmW.WartoscMM += rw.ColN(14, 1);
+            mmW.WartoscMM += rw.ColN(14, 2);
 
             mmWr.Numer2MM = rw.ColS(4) + rw.ColS(5);
             mmWr.CenaJednMM = rw.ColN(13, 2);

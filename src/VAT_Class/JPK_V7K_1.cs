@@ -125,7 +125,7 @@ namespace SelreDor.VAT_Class
             {
                 if (!item.TypDokumentuSpecified || !(item.TypDokumentu == Schemat_JPKV7K_1.TDowoduSprzedazy.FP))
                 {
-                    result += (item.K_16 + item.K_18 + item.K_20 + item.K_24 + item.K_26 + item.K_28 + item.K_30 + item.K_32 + item.K_33 + item.K_34 + item.K_35 - item.K_36);
+                    result += (item.K_16 + item.K_18 + item.K_20 + item.K_24 + item.K_26 + item.K_28 + item.K_30 + item.K_32 + item.K_33 + item.K_34 - item.K_35 - item.K_36);
                 }
                 item.K_10Specified = item.K_10 != decimal.Zero;
                 item.K_11Specified = item.K_11 != decimal.Zero;

@@ -530,7 +530,7 @@ namespace SelreDor.VAT_Class
             {
                 if (!item.TypDokumentuSpecified || item.TypDokumentu != Schemat_JPKV7M_1.TDowoduSprzedazy.FP)
                 {
-                    calkowityPodatek += item.K_16 + item.K_18 + item.K_20 + item.K_24 + item.K_26 + item.K_28 + item.K_30 + item.K_32 + item.K_33 + item.K_34 + item.K_35 - item.K_36; // not WDT("K_19") NP("K_21"), EX("K_22"), ZK("K_27"), SW("K_31")
+                    calkowityPodatek += item.K_16 + item.K_18 + item.K_20 + item.K_24 + item.K_26 + item.K_28 + item.K_30 + item.K_32 + item.K_33 + item.K_34 - item.K_35 - item.K_36; // not WDT("K_19") NP("K_21"), EX("K_22"), ZK("K_27"), SW("K_31")
                 }
 
                 item.K_10Specified = item.K_10 != decimal.Zero;

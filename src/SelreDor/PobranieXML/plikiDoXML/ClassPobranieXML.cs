@@ -265,6 +265,7 @@ namespace SelreDor.PobranieXML
                 {
                     jpkFakt.ZALPodatek = NF.VAT23 + NF.VAT5 + NF.VAT8;
                     jpkFakt.ZALZaplata = NF.WARTOSCBRutto;
+                    jpkFakt.ZALPodatekSpecified = jpkFakt.ZALZaplataSpecified = true;
                 }
                 else
                 {
@@ -417,6 +418,7 @@ namespace SelreDor.PobranieXML
                 {
                     jpkFakt.ZALPodatek = NF.VAT23 + NF.VAT5 + NF.VAT8;
                     jpkFakt.ZALZaplata = NF.WARTOSCBRutto;
+                    jpkFakt.ZALPodatekSpecified = jpkFakt.ZALZaplataSpecified = true;
                 }
                 else
                 {

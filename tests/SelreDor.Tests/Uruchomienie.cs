@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace SelreDor.Tests
+{
+    /// <summary>
+    /// Uruchamia zbudowany SelreDor.exe pod Mono bez okna (z plikiem w parametrze), w osobnym folderze,
+    /// którego SelreDor.exe.config wskazuje ten folder jako PATH.
+    /// </summary>
+    internal static class Uruchomienie
+    {
+        internal static string Folder(string numeryNIPKwartalne = "", string zaokraglac = "true")
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "SelreDor.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string baza = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string plik in Directory.GetFiles(baza, "*.dll").Concat(new[] { Path.Combine(baza, "SelreDor.exe") }))
+                File.Copy(plik, Path.Combine(folder, Path.GetFileName(plik)));
+            new XDocument(new XElement("configuration", new XElement("appSettings",
+                Ustawienie("zaokraglacDeklaracje", zaokraglac),
+                Ustawienie("numeryNIPKwartalneJPK", numeryNIPKwartalne),
+                Ustawienie("PATH", folder)))).Save(Path.Combine(folder, "SelreDor.exe.config"));
+            return folder;
+        }
+
+        static XElement Ustawienie(string klucz, string wartosc)
+        {
+            return new XElement("add", new XAttribute("key", klucz), new XAttribute("value", wartosc));
+        }
+
+        /// <summary>Zapisuje plik wejściowy w folderze, uruchamia program i zwraca zapisane pliki XML (nazwa → dokument).</summary>
+        internal static Dictionary<string, XDocument> Konwertuj(string folder, string nazwaPliku, string zawartosc)
+        {
+            string wejscie = Path.Combine(folder, nazwaPliku);
+            File.WriteAllText(wejscie, zawartosc);
+            var psi = new ProcessStartInfo("mono", "SelreDor.exe \"" + wejscie + "\"")
+            {
+                WorkingDirectory = folder,
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            psi.EnvironmentVariables["LANG"] = "pl_PL.UTF-8";
+            using (var proces = Process.Start(psi))
+            {
+                var stderr = proces.StandardError.ReadToEndAsync();
+                proces.StandardOutput.ReadToEndAsync();
+                if (!proces.WaitForExit(120000))
+                {
+                    proces.Kill();
+                    throw new TimeoutException("SelreDor.exe nie zakończył się (okno komunikatu?)");
+                }
+                if (proces.ExitCode != 0)
+                    throw new Exception("SelreDor.exe zakończył się kodem " + proces.ExitCode + ": " + stderr.Result);
+            }
+            return Directory.GetFiles(folder, "*.XML").Where(p => p != wejscie)
+                .ToDictionary(p => Path.GetFileName(p), p => XDocument.Load(p));
+        }
+    }
+}
