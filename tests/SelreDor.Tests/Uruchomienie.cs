@@ -5,6 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 
+// Kod programu trzyma stan w polach statycznych (np. ClassPobranieXML.symbol_nazwa): testy nie mogą biec równolegle.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SelreDor.Tests
 {
     /// <summary>
