@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml.Linq;
 using SelreDor.PobranieXML;
 using Xunit;
+using static SelreDor.Tests.Uruchomienie;
 
 namespace SelreDor.Tests
 {
@@ -11,13 +12,6 @@ namespace SelreDor.Tests
     {
         static readonly XNamespace Ns = "http://jpk.mf.gov.pl/wzor/2016/03/09/03095/";
         static readonly XNamespace Etd = "http://crd.gov.pl/xml/schematy/dziedzinowe/mf/2016/01/25/eD/DefinicjeTypy/";
-
-        // Element tabeli DSDaneJPK z kolumnami "nazwa=wartość" rozdzielonymi '|'.
-        static string Wiersz(string tabela, string kolumny)
-        {
-            return "<" + tabela + ">" + string.Concat(kolumny.Split('|').Select(k => k.Split('='))
-                .Select(k => "<" + k[0] + ">" + k[1] + "</" + k[0] + ">")) + "</" + tabela + ">";
-        }
 
         static string Naglowek(string klucz, string rodzaj, string nr, string netto23, string vat23, string brutto)
         {

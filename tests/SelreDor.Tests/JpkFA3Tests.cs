@@ -2,6 +2,7 @@ using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using Xunit;
+using static SelreDor.Tests.Uruchomienie;
 
 namespace SelreDor.Tests
 {
@@ -9,13 +10,6 @@ namespace SelreDor.Tests
     {
         static readonly XNamespace Ns = "http://jpk.mf.gov.pl/wzor/2019/09/27/09271/";
         static readonly XNamespace Etd = "http://crd.gov.pl/xml/schematy/dziedzinowe/mf/2018/08/24/eD/DefinicjeTypy/";
-
-        // Element tabeli DSDaneJPK z kolumnami "nazwa=wartość" rozdzielonymi '|'.
-        static string Wiersz(string tabela, string kolumny)
-        {
-            return "<" + tabela + ">" + string.Concat(kolumny.Split('|').Select(k => k.Split('='))
-                .Select(k => "<" + k[0] + ">" + k[1] + "</" + k[0] + ">")) + "</" + tabela + ">";
-        }
 
         static string Naglowek(string klucz, string rodzaj, string nr, string klient, string nip, string kwoty)
         {

@@ -35,6 +35,13 @@ namespace SelreDor.Tests
             return new XElement("add", new XAttribute("key", klucz), new XAttribute("value", wartosc));
         }
 
+        // Element tabeli DSDaneJPK z kolumnami "nazwa=wartość" rozdzielonymi '|'.
+        internal static string Wiersz(string tabela, string kolumny)
+        {
+            return "<" + tabela + ">" + string.Concat(kolumny.Split('|').Select(k => k.Split('='))
+                .Select(k => "<" + k[0] + ">" + k[1] + "</" + k[0] + ">")) + "</" + tabela + ">";
+        }
+
         /// <summary>Zapisuje plik wejściowy w folderze, uruchamia program i zwraca zapisane pliki XML (nazwa → dokument).</summary>
         internal static Dictionary<string, XDocument> Konwertuj(string folder, string nazwaPliku, string zawartosc)
         {
