@@ -32,11 +32,9 @@ namespace SelreDor.Tests
         }
 
         [Fact]
-        public void WczytajZapiszXMLFaktura_1_z_faktura_VAT_i_zaliczkowa_daje_JPK_FA_1_ze_stawkami_i_kwotami_zaliczki()
+        public void Plik_faktura_1_w_dowolnej_wielkosci_liter_z_faktura_VAT_i_zaliczkowa_daje_JPK_FA_1_ze_stawkami_i_kwotami_zaliczki()
         {
-            string plik = Path.Combine(Path.GetTempPath(), "SelreDor.Tests", Path.GetRandomFileName() + "Faktura_1.xml");
-            Directory.CreateDirectory(Path.GetDirectoryName(plik));
-            File.WriteAllText(plik, "<DSDaneJPK>" +
+            string dane = "<DSDaneJPK>" +
                 Wiersz("DaneOgolne", "DataOd=2021-01-01T00:00:00|DataDo=2021-01-31T00:00:00|US=1471|Nazwa=Firma Testowa Sp. z o.o.|NIP=525-000-00-08" +
                     "|REGON=012345678|KodPoczt=00-001|Miasto=Warszawa|Ulica=Prosta|Dom=1|Lokal=|Wojewodztwo=mazowieckie|Powiat=Warszawa|Gmina=Warszawa") +
                 Naglowek("1", "VAT", "FV 1/2021", "100.00", "23.00", "163.00") +
@@ -44,12 +42,12 @@ namespace SelreDor.Tests
                 Pozycja("1", "FV 1/2021", "Towar A", "100.00", "23") +
                 Pozycja("1", "FV 1/2021", "Eksport usługi", "40.00", "-2") +
                 Pozycja("2", "FZ 2/2021", "Zaliczka", "200.00", "23") +
-                "</DSDaneJPK>");
+                "</DSDaneJPK>";
 
-            var jpk = XDocument.Parse(ClassPobranieXML.WczytajZapiszXMLFaktura_1(plik).OuterXml).Root;
-            File.Delete(plik);
+            var pliki = Konwertuj(Folder(), "sprzedaz_faktura_1.xml", dane);
 
-            Assert.Equal("Okres_01.01.2021-31.01.2021", ClassPobranieXML.symbol_nazwa);
+            Assert.Equal(new[] { "JPK_FA(1)_Okres_01.01.2021-31.01.2021.XML" }, pliki.Keys);
+            var jpk = pliki.Values.Single().Root;
             Assert.Equal(Ns + "JPK", jpk.Name);
             var naglowek = jpk.Element(Ns + "Naglowek");
             Assert.Equal("JPK_FA (1)", naglowek.Element(Ns + "KodFormularza").Attribute("kodSystemowy").Value);

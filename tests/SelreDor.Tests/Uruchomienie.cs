@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml.Linq;
 
 // Kod programu trzyma stan w polach statycznych (np. ClassPobranieXML.symbol_nazwa): testy nie mogą biec równolegle.
@@ -40,6 +42,31 @@ namespace SelreDor.Tests
         {
             return "<" + tabela + ">" + string.Concat(kolumny.Split('|').Select(k => k.Split('='))
                 .Select(k => "<" + k[0] + ">" + k[1] + "</" + k[0] + ">")) + "</" + tabela + ">";
+        }
+
+        /// <summary>
+        /// Wykonuje akcję w tym procesie; okna modalne (komunikaty, okno wyboru pliku), które w tym czasie się otworzą,
+        /// zamyka przyciskiem Anuluj. Zwraca teksty komunikatów MessageBox (pole Mono MessageBoxForm.msgbox_text).
+        /// </summary>
+        internal static List<string> Komunikaty(Action akcja)
+        {
+            var teksty = new List<string>();
+            var komunikat = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+            using (var zegar = new Timer { Interval = 200 })
+            {
+                zegar.Tick += (s, e) =>
+                {
+                    foreach (Form okno in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        if (okno.GetType() == komunikat)
+                            teksty.Add((string)komunikat.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(okno));
+                        okno.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                zegar.Start();
+                akcja();
+            }
+            return teksty;
         }
 
         /// <summary>Zapisuje plik wejściowy w folderze, uruchamia program i zwraca zapisane pliki XML (nazwa → dokument).</summary>

@@ -93,8 +93,8 @@ namespace SelreDor
                 plikWejsciowyTXT = ofileDialog.FileName;
                 if (this.folder != null)
                     this.folder = new FileInfo(plikWejsciowyTXT).DirectoryName;
+                this.Wczytaj(plikWejsciowyTXT);
             }
-            this.Wczytaj(plikWejsciowyTXT);
 
         }
         internal void CzytajZapiszBezOkna()
@@ -127,6 +127,7 @@ namespace SelreDor
             {
                 MessageBox.Show("Brak pliku " + plikWE);
                 Application.Exit();
+                return;
             }
             try
             {
@@ -137,6 +138,7 @@ namespace SelreDor
                 {
                     fileXML = true;
                     plikXMLIn = plikWE;
+                    lstlinieTXT = null;
                 }
                 else
                 {
@@ -154,7 +156,7 @@ namespace SelreDor
                 else
                 {
                     header = null;
-                    headerString = fi.Name.Contains("Faktura_3") ? "JPK_FA(3)_v1-0" : fi.Name.Contains("Faktura_2") ? "JPK_FA(2)_v1-0" : "";
+                    headerString = fi.Name.ToUpper().Contains("FAKTURA_3") ? "JPK_FA(3)_v1-0" : fi.Name.ToUpper().Contains("FAKTURA_2") ? "JPK_FA(2)_v1-0" : fi.Name.ToUpper().Contains("FAKTURA_1") ? "JPK_FA(1)_v1-0" : "";
                 }
                 string typoQDokumentu = string.Empty;
                 bool typDatyVAT18 = false;
@@ -320,7 +322,7 @@ namespace SelreDor
             this.txtBView.Text = "Proszę czekać, wczytuję dokument";
             this.txtBView.Refresh();
             this.txtBView.Clear();
-            this.txtBView.Text = e.Result.ToString();
+            this.txtBView.Text = e.Error != null ? "Wystąpił błąd, dane nie zostały zapisane: " + e.Error.Message : e.Result.ToString();
             this.txtBView.Select(0, 0);
             this.pbar.MarqueeAnimationSpeed = 0;
             this.pbar.Style = ProgressBarStyle.Blocks;
