@@ -109,7 +109,7 @@ namespace SelreDor.VAT_Class {
 				}
 				result.KodUrzedu = (Schemat_JPKVAT_2.TKodUS)Enum.Parse(typeof(Schemat_JPKVAT_2.TKodUS), kodUS);
 			}
-			catch { }
+			catch (Exception ex) { throw new ArgumentException("Nieznany kod urzędu skarbowego: " + kodUS, ex); }
 			return result;
 		}
 

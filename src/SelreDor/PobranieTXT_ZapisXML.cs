@@ -2202,14 +2202,14 @@ namespace SelreDor
 
                         if (!string.IsNullOrEmpty(waluta))
                         {
-                            decimal wWin = wPoz.ColN(21);
+                            decimal wWin = (Math.Abs(konto.KwotaWinien) > 0) ? wPoz.ColN(21) : 0;
                             konto.KodWalutyWinienSpecified = (Math.Abs(wWin) > 0);
                             if (konto.KodWalutyWinienSpecified)
                                 konto.KodWalutyWinien = (Schemat_JPKKR_1.currCode_Type)Enum.Parse(typeof(Schemat_JPKKR_1.currCode_Type), waluta);
                             konto.KwotaWinienWalutaSpecified = (Math.Abs(wWin) > 0);
                             konto.KwotaWinienWaluta = wWin;
 
-                            decimal wMa = wPoz.ColN(21);
+                            decimal wMa = (Math.Abs(konto.KwotaMa) > 0) ? wPoz.ColN(21) : 0;
                             konto.KodWalutyMaSpecified = (Math.Abs(wMa) > 0);
                             if (konto.KodWalutyMaSpecified)
                                 konto.KodWalutyMa = (Schemat_JPKKR_1.currCode_Type)Enum.Parse(typeof(Schemat_JPKKR_1.currCode_Type), waluta);
@@ -2278,8 +2278,9 @@ namespace SelreDor
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Wystąpił błąd tworzenia XML");
             }
 
 

@@ -91,9 +91,9 @@ namespace SelreDor.VAT_Class
                     }
                     naglowek.KodUrzedu = (Schemat_JPKV7K_1.TKodUS)Enum.Parse(typeof(Schemat_JPKV7K_1.TKodUS), tu);
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    throw new ArgumentException("Nieznany kod urzędu skarbowego: " + kodUS, ex);
                 }
             }
             naglowek.Rok = rok.ToString();

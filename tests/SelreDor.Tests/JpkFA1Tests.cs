@@ -74,5 +74,17 @@ namespace SelreDor.Tests
             Assert.Equal("3", jpk.Element(Ns + "FakturaWierszCtrl").Element(Ns + "LiczbaWierszyFaktur").Value);
             Assert.Equal(340m, Kwota(jpk.Element(Ns + "FakturaWierszCtrl"), "WartoscWierszyFaktur"));
         }
+
+        [Fact]
+        public void Nieznany_kod_urzedu_przerywa_tworzenie_pliku()
+        {
+            string plik = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + "_Faktura_1.xml");
+            File.WriteAllText(plik, "<DSDaneJPK>" + Wiersz("DaneOgolne", "DataOd=2021-01-01T00:00:00|DataDo=2021-01-31T00:00:00|US=9999") + "</DSDaneJPK>");
+
+            var blad = Assert.Throws<System.ArgumentException>(() => ClassPobranieXML.WczytajZapiszXMLFaktura_1(plik));
+            File.Delete(plik);
+
+            Assert.Equal("Nieznany kod urzędu skarbowego: Item9999", blad.Message);
+        }
     }
 }

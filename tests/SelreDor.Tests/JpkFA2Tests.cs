@@ -108,7 +108,8 @@ namespace SelreDor.Tests
         [Theory]
         [InlineData("PL 526-000-12-46", "5260001246")]
         [InlineData("526-000-12-47", null)]
-        public void NIP_nabywcy_z_dobra_suma_kontrolna_trafia_do_P_5B_a_ze_zla_jest_pomijany(string nipKlienta, string p5b)
+        [InlineData("DE 123456789", "DE123456789")]
+        public void NIP_nabywcy_z_dobra_suma_kontrolna_lub_z_prefiksem_kraju_trafia_do_P_5B_a_ze_zla_jest_pomijany(string nipKlienta, string p5b)
         {
             var faktura = Konwertuj(JednaFaktura(nipKlienta, "23")).Element(Ns + "Faktura");
 
@@ -138,6 +139,14 @@ namespace SelreDor.Tests
 
             Assert.Equal(10m, Kwota(faktura, "ZALZaplata"));
             Assert.Equal(1.87m, Kwota(faktura, "ZALPodatek"));
+        }
+
+        [Fact]
+        public void Nieznany_kod_urzedu_przerywa_tworzenie_pliku()
+        {
+            var blad = Assert.Throws<ArgumentException>(() => Konwertuj(JednaFaktura("5260001246", "23").Replace("<US>1471</US>", "<US>9999</US>")));
+
+            Assert.Equal("Nieznany kod urzędu skarbowego: Item9999", blad.Message);
         }
     }
 }

@@ -1,6 +1,9 @@
+using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using SelreDor.PobranieXML;
 using Xunit;
 using static SelreDor.Tests.Uruchomienie;
 
@@ -39,6 +42,7 @@ namespace SelreDor.Tests
                     "|REGON=012345678|KodPoczt=00-001|Miasto=Warszawa|Ulica=Prosta|Dom=1|Lokal=2|Wojewodztwo=mazowieckie|Powiat=Warszawa|Gmina=Warszawa") +
                 Naglowek("1", "VAT", "FV 1/2021", "Klient A", "123-456-32-18", "100.00;23.00;50.00;4.00;30.00;207.00") +
                 Naglowek("2", "ZAL", "FZ 2/2021", " ", "", "200.00;46.00;0;0;0;246.00") +
+                Naglowek("3", "VAT", "FV 3/2021", "Kunde GmbH", "DE 123456789", "0;0;0;0;0;0") +
                 Pozycja("1", "FV 1/2021", "Towar A", "2", "50.00", "100.00", "23") +
                 Pozycja("1", "FV 1/2021", "Towar B", "1", "50.00", "50.00", "8") +
                 Pozycja("1", "FV 1/2021", "Usługa C", "1", "30.00", "30.00", "-1") +
@@ -58,7 +62,7 @@ namespace SelreDor.Tests
             Assert.Equal("00-001", jpk.Element(Ns + "Podmiot1").Element(Ns + "AdresPodmiotu").Element(Etd + "KodPocztowy").Value);
 
             var faktury = jpk.Elements(Ns + "Faktura").ToList();
-            Assert.Equal(new[] { "VAT", "ZAL" }, faktury.Select(f => f.Element(Ns + "RodzajFaktury").Value));
+            Assert.Equal(new[] { "VAT", "ZAL", "VAT" }, faktury.Select(f => f.Element(Ns + "RodzajFaktury").Value));
             Assert.All(faktury, f => Assert.Equal("PLN", f.Element(Ns + "KodWaluty").Value));
             var vat = faktury[0];
             Assert.Equal("1234563218", vat.Element(Ns + "P_5B").Value);
@@ -72,7 +76,8 @@ namespace SelreDor.Tests
             Assert.Null(zal.Element(Ns + "P_5B"));
             Assert.Null(zal.Element(Ns + "P_13_2"));
             Assert.Equal("2", zal.Element(Ns + "NrFaZaliczkowej").Value);
-            Assert.Equal("2", jpk.Element(Ns + "FakturaCtrl").Element(Ns + "LiczbaFaktur").Value);
+            Assert.Equal("DE123456789", faktury[2].Element(Ns + "P_5B").Value);
+            Assert.Equal("3", jpk.Element(Ns + "FakturaCtrl").Element(Ns + "LiczbaFaktur").Value);
             Assert.Equal(453m, Kwota(jpk.Element(Ns + "FakturaCtrl"), "WartoscFaktur"));
 
             var wiersze = jpk.Elements(Ns + "FakturaWiersz").ToList();
@@ -82,6 +87,18 @@ namespace SelreDor.Tests
             Assert.Null(wiersze[3].Element(Ns + "P_9A"));
             Assert.Equal("4", jpk.Element(Ns + "FakturaWierszCtrl").Element(Ns + "LiczbaWierszyFaktur").Value);
             Assert.Equal(380m, Kwota(jpk.Element(Ns + "FakturaWierszCtrl"), "WartoscWierszyFaktur"));
+        }
+
+        [Fact]
+        public void Nieznany_kod_urzedu_przerywa_tworzenie_pliku()
+        {
+            string plik = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + "_Faktura_3.xml");
+            File.WriteAllText(plik, "<DSDaneJPK>" + Wiersz("DaneOgolne", "DataOd=2021-01-01T00:00:00|DataDo=2021-01-31T00:00:00|US=9999") + "</DSDaneJPK>");
+
+            var blad = Assert.Throws<ArgumentException>(() => ClassPobranieXML.WczytajZapiszXMLFaktura_3(plik));
+            File.Delete(plik);
+
+            Assert.Equal("Nieznany kod urzędu skarbowego: Item9999", blad.Message);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml;
 using System.Xml.Linq;
 using Xunit;
 
@@ -66,6 +67,7 @@ namespace SelreDor.Tests
             Assert.Equal("123", Wartosc(zapisy[1], "KwotaMa"));
             Assert.Equal("EUR", Wartosc(zapisy[1], "KodWalutyMa"));
             Assert.Equal("28.5", Wartosc(zapisy[1], "KwotaMaWaluta"));
+            Assert.Null(Wartosc(zapisy[1], "KwotaWinienWaluta"));
             var zCtrl = jpk.Element(kr + "KontoZapisCtrl");
             Assert.Equal("2", Wartosc(zCtrl, "LiczbaWierszyKontoZapisj"));
             Assert.Equal("123", Wartosc(zCtrl, "SumaWinien"));
@@ -95,6 +97,20 @@ namespace SelreDor.Tests
         }
 
         [Theory]
+        [InlineData("1471", "XYZ", "'XYZ'")]
+        [InlineData("9999", "EUR", "Nieznany kod urzędu skarbowego: Item9999")]
+        public void Blad_tworzenia_nieznana_waluta_lub_kod_urzedu_pokazuje_komunikat_a_pliku_nie_ma(string kodUrzedu, string waluta, string komunikat)
+        {
+            XmlDocument dok = null;
+
+            var komunikaty = Uruchomienie.Komunikaty(() => dok = new PobranieTXT_ZapisXML().Tworz_JPK_KR_1((Naglowek.Replace(";1471;", ";" + kodUrzedu + ";")
+                + Dekret("1", "1", "12300", "0", "201;02;001", waluta, "2850")).TrimEnd('\n').Split('\n').ToList()));
+
+            Assert.Null(dok);
+            Assert.Contains(komunikat, Assert.Single(komunikaty));
+        }
+
+        [Theory]
         [InlineData("PLZ", "2850", null)]
         [InlineData("EUR", "0", null)]
         [InlineData("CHF", "2850", "CHF")]
@@ -105,6 +121,7 @@ namespace SelreDor.Tests
 
             Assert.Equal(kod, Wartosc(zapis, "KodWalutyWinien"));
             Assert.Equal(kod == null ? null : "28.5", Wartosc(zapis, "KwotaWinienWaluta"));
+            Assert.Null(Wartosc(zapis, "KwotaMaWaluta"));
         }
     }
 }

@@ -85,5 +85,17 @@ namespace SelreDor.Tests
             Assert.Equal("2", ctrl.Element(Ns + "Liczba" + dok).Value);
             Assert.Equal(126.50m, Kwota(ctrl, "Suma" + dok));
         }
+
+        [Fact]
+        public void Nieznany_kod_urzedu_daje_komunikat_zamiast_pliku_dla_innego_urzedu()
+        {
+            Dictionary<string, System.Xml.XmlDocument> wynik = null;
+
+            var komunikaty = Uruchomienie.Komunikaty(() => wynik = new PobranieTXT_ZapisXML().Tworz_JPK_MAG_1(new List<string>(
+                Naglowek.Replace(";1471;", ";9999;").TrimEnd('\n').Split('\n')) { "1;1;PZ;A/001;/2021;05/01/2021;Od;Do;T001;Towar A;100;szt;100;100" }));
+
+            Assert.Empty(wynik);
+            Assert.Equal(new[] { "Nieznany kod urzędu skarbowego: Item9999" }, komunikaty);
+        }
     }
 }

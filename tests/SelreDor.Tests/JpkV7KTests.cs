@@ -88,5 +88,17 @@ namespace SelreDor.Tests
             Assert.Equal("1", (string)ewidencja.Element(Ns + "ZakupCtrl").Element(Ns + "LiczbaWierszyZakupow"));
             Assert.Equal(1150m, pXML.SumaVATZA);
         }
+
+        [Fact]
+        public void NieznanyKodUrzeduDajeKomunikatZamiastPlikuDlaInnegoUrzedu()
+        {
+            XmlDocument dok = null;
+
+            var komunikaty = Uruchomienie.Komunikaty(() => dok = new PobranieTXT_ZapisXML().Tworz_JPK_V7K_1(
+                Eksport.Replace(";1471;", ";9999;").TrimEnd('\n').Split('\n').ToList(), null));
+
+            Assert.Null(dok);
+            Assert.Equal(new[] { "Nieznany kod urzędu skarbowego: 9999" }, komunikaty);
+        }
     }
 }

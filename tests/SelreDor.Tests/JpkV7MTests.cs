@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Xml;
 using System.Xml.Linq;
 using Xunit;
 
@@ -141,6 +142,18 @@ namespace SelreDor.Tests
             Assert.Equal(numer, (string)sprzedaz.Element(Ns + "NrKontrahenta"));
             Assert.Equal(kraj, (string)zakup.Element(Ns + "KodKrajuNadaniaTIN"));
             Assert.Equal(numer, (string)zakup.Element(Ns + "NrDostawcy"));
+        }
+
+        [Fact]
+        public void NieznanyKodUrzeduDajeKomunikatZamiastPlikuDlaInnegoUrzedu()
+        {
+            XmlDocument dok = null;
+
+            var komunikaty = Uruchomienie.Komunikaty(() => dok = new PobranieTXT_ZapisXML().Tworz_JPK_V7M_1(
+                (Naglowek.Replace(";1471;", ";9999;") + Wiersz("C06", "1/S/FV/1/2020", "5260250274", "10000", "2300")).TrimEnd('\n').Split('\n').ToList(), null));
+
+            Assert.Null(dok);
+            Assert.Equal(new[] { "Nieznany kod urzędu skarbowego: 9999" }, komunikaty);
         }
     }
 }

@@ -88,5 +88,17 @@ namespace SelreDor.Tests
             Assert.Equal(238m, p.SumaVATSP);
             Assert.Equal(46m, p.SumaVATZA);
         }
+
+        [Fact]
+        public void Nieznany_kod_urzedu_daje_komunikat_zamiast_pliku_dla_innego_urzedu()
+        {
+            System.Xml.XmlDocument dok = null;
+
+            var komunikaty = Uruchomienie.Komunikaty(() => dok = new PobranieTXT_ZapisXML().Tworz_JPK_VAT_2(new List<string> { "FK",
+                "2017;1;9999;Firma Testowa Sp. z o.o.;526-000-12-46;012345678;00-001;Warszawa;Prosta;1;2;PL;mazowieckie;Warszawa;Warszawa;VAT-7(17);1;" }));
+
+            Assert.Null(dok);
+            Assert.Equal(new[] { "Nieznany kod urzędu skarbowego: Item9999" }, komunikaty);
+        }
     }
 }

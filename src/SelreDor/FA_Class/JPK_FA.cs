@@ -102,7 +102,7 @@ namespace SelreDor.FA_Class
                 }
                 naglf.KodUrzedu = (TKodUS)Enum.Parse(typeof(TKodUS), kodUS);
             }
-            catch { }
+            catch (Exception ex) { throw new ArgumentException("Nieznany kod urzędu skarbowego: " + kodUS, ex); }
 
             return naglf;
         }

@@ -104,7 +104,7 @@ namespace SelreDor.KR_Class
                 }
                 naglf.KodUrzedu = (TKodUS)Enum.Parse(typeof(TKodUS), kodUS);
             }
-            catch { }
+            catch (Exception ex) { throw new ArgumentException("Nieznany kod urzędu skarbowego: " + kodUS, ex); }
 
             return naglf;
         }

@@ -142,7 +142,7 @@ namespace SelreDor.MAG_Class
                 }
                 naglf.KodUrzedu = (TKodUS)Enum.Parse(typeof(TKodUS), kodUS);
             }
-            catch { }
+            catch (Exception ex) { throw new ArgumentException("Nieznany kod urzędu skarbowego: " + kodUS, ex); }
 
             return naglf;
         }

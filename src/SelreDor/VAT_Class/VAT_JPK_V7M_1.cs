@@ -103,8 +103,9 @@ namespace SelreDor.VAT_Class
                     }
                     naglowkiem.KodUrzedu = (Schemat_JPKV7M_1.TKodUS)Enum.Parse(typeof(Schemat_JPKV7M_1.TKodUS), kod);
                 }
-                catch 
+                catch (Exception ex)
                 {
+                    throw new ArgumentException("Nieznany kod urzędu skarbowego: " + kodUS, ex);
                 }
                 
             }

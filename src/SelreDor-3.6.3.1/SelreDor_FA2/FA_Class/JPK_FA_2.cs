@@ -94,8 +94,9 @@ namespace SelreDor.FA_Class
                 }
                 retval.KodUrzedu= (Schemat_JPKFA_2.TKodUS)Enum.Parse(typeof(Schemat_JPKFA_2.TKodUS), kodUS);
             }
-            catch
+            catch (Exception ex)
             {
+                throw new ArgumentException("Nieznany kod urzędu skarbowego: " + kodUS, ex);
             }
 
             return retval;

@@ -95,8 +95,9 @@ namespace SelreDor.FA_Class
                 }
                 retval.KodUrzedu = (Schemat_JPKFA_3.TKodUS)Enum.Parse(typeof(Schemat_JPKFA_3.TKodUS), kodUS);
             }
-            catch
+            catch (Exception ex)
             {
+                throw new ArgumentException("Nieznany kod urzędu skarbowego: " + kodUS, ex);
             }
 
             return retval;

@@ -64,6 +64,8 @@ namespace SelreDor.PobranieXML
                         string prefix = jpkFA.DajPrefiks(ref P_5B);
                         if (prefix == null)
                             P_5B = "";
+                        else if (P_5B.Length > 0)
+                            jpkFakt.P_5B = prefix + P_5B;
                     }
                     else
                         P_5B = "";
@@ -216,6 +218,8 @@ namespace SelreDor.PobranieXML
                         string prefix = jpkFA.DajPrefiks(ref P_5B);
                         if (prefix == null)
                             P_5B = "";
+                        else if (P_5B.Length > 0)
+                            jpkFakt.P_5B = prefix + P_5B;
                     }
                     else
                         P_5B = "";
