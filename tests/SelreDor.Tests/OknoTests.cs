@@ -35,12 +35,11 @@ namespace SelreDor.Tests
                 Assert.StartsWith("Jednolity Plik Kontrolny - generowanie z INFRA Magic", okno.Text);
                 Assert.Contains(" v. ", okno.Text);
                 Assert.NotNull(okno.Icon);
-                Control Znajdz(string nazwa) => okno.Controls.Find(nazwa, true).Single();
-                Assert.Equal("&Wczytaj plik", Znajdz("btnWczytajVat").Text);
-                Assert.NotNull(((Button)Znajdz("btnWczytajVat")).Image);
-                Assert.False(Znajdz("btnZapisz").Enabled);
-                Assert.True(Znajdz("btnKoniec").Enabled);
-                Assert.True(((CheckBox)Znajdz("chkZaokraglijVAT7")).Checked);
+                Assert.Equal("&Wczytaj plik", Znajdz(okno, "btnWczytajVat").Text);
+                Assert.NotNull(((Button)Znajdz(okno, "btnWczytajVat")).Image);
+                Assert.False(Znajdz(okno, "btnZapisz").Enabled);
+                Assert.True(Znajdz(okno, "btnKoniec").Enabled);
+                Assert.True(((CheckBox)Znajdz(okno, "chkZaokraglijVAT7")).Checked);
             }
         }
 
