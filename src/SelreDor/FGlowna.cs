@@ -158,7 +158,7 @@ namespace SelreDor
                     header = null;
                     headerString = fi.Name.ToUpper().Contains("FAKTURA_3") ? "JPK_FA(3)_v1-0" : fi.Name.ToUpper().Contains("FAKTURA_2") ? "JPK_FA(2)_v1-0" : fi.Name.ToUpper().Contains("FAKTURA_1") ? "JPK_FA(1)_v1-0" : "";
                 }
-                string typoQDokumentu = string.Empty;
+                string typDokumentu = string.Empty;
                 bool typDatyVAT18 = false;
                 bool fullVat7Kw = false;
                 if (numeryNIPKwartalne.Contains("*"))
@@ -168,7 +168,7 @@ namespace SelreDor
                 switch (headerString)
                 {
                     case "FK":
-                        typoQDokumentu = header[15];
+                        typDokumentu = header[15];
                         try
                         {
                             int rok = int.Parse(header[0]);
@@ -186,13 +186,13 @@ namespace SelreDor
                         catch { }
                         break;
                     case "EMAT":
-                        typoQDokumentu = header[15];
+                        typDokumentu = header[15];
                         break;
                     default:
-                        typoQDokumentu = headerString;
+                        typDokumentu = headerString;
                         break;
                 }
-                switch (typoQDokumentu)
+                switch (typDokumentu)
                 {
                     case "JPK_MAG(1)":
                         jakiDokument = "M1";
@@ -264,7 +264,7 @@ namespace SelreDor
                         jakiDokument = "FA_3";
                         break;
                     default:
-                        MessageBox.Show("Proszę zaktualizować program INFRA - niezdefiniowany symbol formularza : " + typoQDokumentu, "Wystąpił błąd");
+                        MessageBox.Show("Proszę zaktualizować program INFRA - niezdefiniowany symbol formularza : " + typDokumentu, "Wystąpił błąd");
                         Application.Exit();
                         return;
                 }

@@ -106,8 +106,8 @@ namespace SelreDor
 
                 for (int i = 2; i < linie.Count; i++)
                 {
-                    string[] rekord1b = linie[i].Replace('\0', ' ').Split(new char[] { ';' });
-                    WierszPozycji wPoz = new WierszPozycji(rekord1b);
+                    string[] rekord = linie[i].Replace('\0', ' ').Split(new char[] { ';' });
+                    WierszPozycji wPoz = new WierszPozycji(rekord);
                     string symbolB = wPoz.ColS(1);
 
                     czySprzedaz = symbolB.StartsWith("C");
@@ -567,7 +567,7 @@ namespace SelreDor
 
                 }
 
-                List<Schemat_JPKV7M_1.JPKEwidencjaSprzedazWiersz> lista_2 = new List<Schemat_JPKV7M_1.JPKEwidencjaSprzedazWiersz>();
+                List<Schemat_JPKV7M_1.JPKEwidencjaSprzedazWiersz> wierszeSprzedazy = new List<Schemat_JPKV7M_1.JPKEwidencjaSprzedazWiersz>();
 
                 if (listaSW.Count > 0)
                 {
@@ -579,13 +579,13 @@ namespace SelreDor
 
                         swiersz.LpSprzedazy = (idx++).ToString();
 
-                        lista_2.Add(item.Value);
+                        wierszeSprzedazy.Add(item.Value);
                     }
                 }
 
-                jpkVAT.JPK.Ewidencja.SprzedazWiersz = lista_2.ToArray();
+                jpkVAT.JPK.Ewidencja.SprzedazWiersz = wierszeSprzedazy.ToArray();
 
-                List<Schemat_JPKV7M_1.JPKEwidencjaZakupWiersz> lista_1 = new List<Schemat_JPKV7M_1.JPKEwidencjaZakupWiersz>();
+                List<Schemat_JPKV7M_1.JPKEwidencjaZakupWiersz> wierszeZakupow = new List<Schemat_JPKV7M_1.JPKEwidencjaZakupWiersz>();
 
                 if (listaZW.Count > 0)
                 {
@@ -597,11 +597,11 @@ namespace SelreDor
 
                         zwiersz.LpZakupu = (idx++).ToString();
 
-                        lista_1.Add(item.Value);
+                        wierszeZakupow.Add(item.Value);
                     }
                 }
 
-                jpkVAT.JPK.Ewidencja.ZakupWiersz = lista_1.ToArray();
+                jpkVAT.JPK.Ewidencja.ZakupWiersz = wierszeZakupow.ToArray();
                 jpkVAT.Podsumuj(out sumaVATSP, out sumaVATZA);
                 jpkVAT.ObliczDeklaracje(zaokraglajDeklaracje);
                 dok = jpkVAT.TworzXML();
@@ -660,8 +660,8 @@ namespace SelreDor
 
                 for (int i = 2; i < linie.Count; i++)
                 {
-                    string[] rekord1b = linie[i].Replace('\0', ' ').Split(new char[] { ';' });
-                    WierszPozycji wPoz = new WierszPozycji(rekord1b);
+                    string[] rekord = linie[i].Replace('\0', ' ').Split(new char[] { ';' });
+                    WierszPozycji wPoz = new WierszPozycji(rekord);
                     string symbolB = wPoz.ColS(1);
 
                     czySprzedaz = symbolB.StartsWith("C");
@@ -1121,7 +1121,7 @@ namespace SelreDor
 
                 }
 
-                List<Schemat_JPKV7K_1.JPKEwidencjaSprzedazWiersz> lista_2 = new List<Schemat_JPKV7K_1.JPKEwidencjaSprzedazWiersz>();
+                List<Schemat_JPKV7K_1.JPKEwidencjaSprzedazWiersz> wierszeSprzedazy = new List<Schemat_JPKV7K_1.JPKEwidencjaSprzedazWiersz>();
 
                 if (listaSW.Count > 0)
                 {
@@ -1133,13 +1133,13 @@ namespace SelreDor
 
                         swiersz.LpSprzedazy = (idx++).ToString();
 
-                        lista_2.Add(item.Value);
+                        wierszeSprzedazy.Add(item.Value);
                     }
                 }
 
-                jpkVAT.JPK.Ewidencja.SprzedazWiersz = lista_2.ToArray();
+                jpkVAT.JPK.Ewidencja.SprzedazWiersz = wierszeSprzedazy.ToArray();
 
-                List<Schemat_JPKV7K_1.JPKEwidencjaZakupWiersz> lista_1 = new List<Schemat_JPKV7K_1.JPKEwidencjaZakupWiersz>();
+                List<Schemat_JPKV7K_1.JPKEwidencjaZakupWiersz> wierszeZakupow = new List<Schemat_JPKV7K_1.JPKEwidencjaZakupWiersz>();
 
                 if (listaZW.Count > 0)
                 {
@@ -1151,11 +1151,11 @@ namespace SelreDor
 
                         zwiersz.LpZakupu = (idx++).ToString();
 
-                        lista_1.Add(item.Value);
+                        wierszeZakupow.Add(item.Value);
                     }
                 }
 
-                jpkVAT.JPK.Ewidencja.ZakupWiersz = lista_1.ToArray();
+                jpkVAT.JPK.Ewidencja.ZakupWiersz = wierszeZakupow.ToArray();
                 jpkVAT.Podsumuj(out sumaVATSP, out sumaVATZA);
                 dok = jpkVAT.TworzXML();
 
@@ -1213,8 +1213,8 @@ namespace SelreDor
 
                 for (int i = 2; i < linie.Count; i++)
                 {
-                    string[] rekord1b = linie[i].Replace('\0', ' ').Split(new char[] { ';' });
-                    WierszPozycji wPoz = new WierszPozycji(rekord1b);
+                    string[] rekord = linie[i].Replace('\0', ' ').Split(new char[] { ';' });
+                    WierszPozycji wPoz = new WierszPozycji(rekord);
                     string symbolB = wPoz.ColS(1);
 
                     czySprzedaz = symbolB.StartsWith("C");
@@ -1429,7 +1429,7 @@ namespace SelreDor
 
                 }
 
-                List<Schemat_JPKVAT_3.JPKSprzedazWiersz> lista_2 = new List<Schemat_JPKVAT_3.JPKSprzedazWiersz>();
+                List<Schemat_JPKVAT_3.JPKSprzedazWiersz> wierszeSprzedazy = new List<Schemat_JPKVAT_3.JPKSprzedazWiersz>();
 
                 if (listaSW.Count > 0)
                 {
@@ -1441,13 +1441,13 @@ namespace SelreDor
 
                         swiersz.LpSprzedazy = (idx++).ToString();
 
-                        lista_2.Add(item.Value);
+                        wierszeSprzedazy.Add(item.Value);
                     }
                 }
 
-                jpkVAT.JPK.SprzedazWiersz = lista_2.ToArray();
+                jpkVAT.JPK.SprzedazWiersz = wierszeSprzedazy.ToArray();
 
-                List<Schemat_JPKVAT_3.JPKZakupWiersz> lista_1 = new List<Schemat_JPKVAT_3.JPKZakupWiersz>();
+                List<Schemat_JPKVAT_3.JPKZakupWiersz> wierszeZakupow = new List<Schemat_JPKVAT_3.JPKZakupWiersz>();
 
                 if (listaZW.Count > 0)
                 {
@@ -1459,11 +1459,11 @@ namespace SelreDor
 
                         zwiersz.LpZakupu = (idx++).ToString();
 
-                        lista_1.Add(item.Value);
+                        wierszeZakupow.Add(item.Value);
                     }
                 }
 
-                jpkVAT.JPK.ZakupWiersz = lista_1.ToArray();
+                jpkVAT.JPK.ZakupWiersz = wierszeZakupow.ToArray();
 
                 jpkVAT.Podsumuj(out sumaVATSP, out sumaVATZA);
                 dok = jpkVAT.TworzXML();
@@ -1521,8 +1521,8 @@ namespace SelreDor
 
                 for (int i = 2; i < linie.Count; i++)
                 {
-                    string[] rekord1b = linie[i].Replace('\0', ' ').Split(new char[] { ';' });
-                    WierszPozycji wPoz = new WierszPozycji(rekord1b);
+                    string[] rekord = linie[i].Replace('\0', ' ').Split(new char[] { ';' });
+                    WierszPozycji wPoz = new WierszPozycji(rekord);
                     string symbolB = wPoz.ColS(1);
 
                     czySprzedaz = symbolB.StartsWith("C");
@@ -1737,7 +1737,7 @@ namespace SelreDor
 
                 }
 
-                List<Schemat_JPKVAT_2.JPKSprzedazWiersz> lista_2 = new List<Schemat_JPKVAT_2.JPKSprzedazWiersz>();
+                List<Schemat_JPKVAT_2.JPKSprzedazWiersz> wierszeSprzedazy = new List<Schemat_JPKVAT_2.JPKSprzedazWiersz>();
 
                 if (listaSW.Count > 0)
                 {
@@ -1749,13 +1749,13 @@ namespace SelreDor
 
                         swiersz.LpSprzedazy = (idx++).ToString();
 
-                        lista_2.Add(item.Value);
+                        wierszeSprzedazy.Add(item.Value);
                     }
                 }
 
-                jpkVAT.JPK.SprzedazWiersz = lista_2.ToArray();
+                jpkVAT.JPK.SprzedazWiersz = wierszeSprzedazy.ToArray();
 
-                List<Schemat_JPKVAT_2.JPKZakupWiersz> lista_1 = new List<Schemat_JPKVAT_2.JPKZakupWiersz>();
+                List<Schemat_JPKVAT_2.JPKZakupWiersz> wierszeZakupow = new List<Schemat_JPKVAT_2.JPKZakupWiersz>();
 
                 if (listaZW.Count > 0)
                 {
@@ -1767,11 +1767,11 @@ namespace SelreDor
 
                         zwiersz.LpZakupu = (idx++).ToString();
 
-                        lista_1.Add(item.Value);
+                        wierszeZakupow.Add(item.Value);
                     }
                 }
 
-                jpkVAT.JPK.ZakupWiersz = lista_1.ToArray();
+                jpkVAT.JPK.ZakupWiersz = wierszeZakupow.ToArray();
 
                 jpkVAT.Podsumuj(out sumaVATSP, out sumaVATZA);
                 dok = jpkVAT.TworzXML();

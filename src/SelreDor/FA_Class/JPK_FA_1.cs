@@ -44,12 +44,12 @@ namespace SelreDor.FA_Class
         {
         }
 
-        public JPK_FA_1(DateTime dateTime1, DateTime dateTime2, string us_, string nazwa_, string nip_, string regon_, string kodpoczt_, string miasto_, string ulica_, string nrdomu_, string nrlokalu_, string kraj_, string wojew_, string powiat_, string gmina_)
+        public JPK_FA_1(DateTime dataOd_, DateTime dataDo_, string us_, string nazwa_, string nip_, string regon_, string kodpoczt_, string miasto_, string ulica_, string nrdomu_, string nrlokalu_, string kraj_, string wojew_, string powiat_, string gmina_)
         {
             jpk = new JPK();
 
-            dataOd = dateTime1;
-            dataDo = dateTime2;
+            dataOd = dataOd_;
+            dataDo = dataDo_;
             kodUS = us_;
             nazwa = nazwa_;
             nip = nip_;
@@ -212,14 +212,14 @@ namespace SelreDor.FA_Class
             try
             {
                 pNip = pNip.Replace("-","").Replace(" ","").Replace(".","");
-                var charsTemp = pNip.ToArray().Where(e=>Char.IsDigit(e));
-                string sTemp = string.Empty;
-                foreach(char c in charsTemp)
+                var myDigits = pNip.ToArray().Where(e=>Char.IsDigit(e));
+                string snip = string.Empty;
+                foreach(char c in myDigits)
                 {
-                    sTemp += c.ToString();
+                    snip += c.ToString();
                 }
-                string prefix = pNip.Substring(0, pNip.IndexOf(sTemp));
-                pNip = sTemp;
+                string prefix = pNip.Substring(0, pNip.IndexOf(snip));
+                pNip = snip;
                 return prefix;
             }
             catch
@@ -237,32 +237,32 @@ namespace SelreDor.FA_Class
         internal bool ZweryfikujNip(ref string pNip)
         {
             pNip = pNip.Replace("-", "").Replace(" ", "").Replace(".", "");
-            var charsTemp = pNip.ToArray().Where(e => Char.IsDigit(e));
-            string sTemp = string.Empty;
-            foreach (char c in charsTemp)
+            var myDigits = pNip.ToArray().Where(e => Char.IsDigit(e));
+            string snip = string.Empty;
+            foreach (char c in myDigits)
             {
-                sTemp += c.ToString();
+                snip += c.ToString();
             }
 
-            if (sTemp.Length == 0) return false;
-            if (sTemp.Length != 10) return false;
+            if (snip.Length == 0) return false;
+            if (snip.Length != 10) return false;
             try
             {
-                long ltest = Int64.Parse(sTemp);
+                long ltest = Int64.Parse(snip);
             }
             catch
             {
                 return false;
             }
 
-            int[] sour = new int[9] { 6, 5, 7, 2, 3, 4, 5, 6, 7 };
-            int suma = 0;
+            int[] weight = new int[9] { 6, 5, 7, 2, 3, 4, 5, 6, 7 };
+            int sum = 0;
             try
             {
-                for (int i = 0; i < sour.Length; i++)
-                    suma += (int.Parse(sTemp.Substring(i, 1)) * sour[i]);
-                pNip = sTemp;
-                return ((suma % 11) == Int32.Parse(sTemp.Substring(9, 1)));
+                for (int i = 0; i < weight.Length; i++)
+                    sum += (int.Parse(snip.Substring(i, 1)) * weight[i]);
+                pNip = snip;
+                return ((sum % 11) == Int32.Parse(snip.Substring(9, 1)));
             }
             catch
             {

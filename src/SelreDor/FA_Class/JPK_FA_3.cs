@@ -45,14 +45,14 @@ namespace SelreDor.FA_Class
         }
 
 
-        public JPK_FA_3(DateTime dateTime1, DateTime dateTime2, string us_, string nazwa_, string nip_, string regon_,
+        public JPK_FA_3(DateTime dataOd_, DateTime dataDo_, string us_, string nazwa_, string nip_, string regon_,
             string kodpoczt_, string miasto_, string ulica_, string nrdomu_, string nrlokalu_, string kraj_, string wojew_,
             string powiat_, string gmina_)
         {
             
             jpk = new Schemat_JPKFA_3.JPK();
-            this.dataOd = dateTime1;
-            this.dataDo = dateTime2;
+            this.dataOd = dataOd_;
+            this.dataDo = dataDo_;
             this.kodUS = us_;
             this.nazwa = nazwa_;
             this.nip = nip_;

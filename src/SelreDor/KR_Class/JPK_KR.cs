@@ -44,25 +44,25 @@ namespace SelreDor.KR_Class
         {
         }
 
-        public JPK_KR_1(DateTime dateTime1, DateTime dateTime2, string v3, string v4, string v5, string v6, string v7, string v8, string v9, string v10, string v11, string v12, string v13, string v14, string v15, string v16)
+        public JPK_KR_1(DateTime pdataod, DateTime pdatado, string pKodUS, string pNazwa, string pNip, string pRegon, string pKodpoczt, string pMiasto, string pUlica, string pNrdomu, string pNrlokalu, string pKraj, string pWoj, string pPow, string pGmina, string pCelZlozenia)
         {
             jpk = new Schemat_JPKKR_1.JPK();
 
-            dataOd = dateTime1;
-            dataDo = dateTime2;
-            kodUS = v3;
-            nazwa = v4;
-            nip = v5;
-            regon = v6;
-            kodpoczt = v7;
-            miasto = v8;
-            ulica = v9;
-            nrdomu = v10;
-            nrlokalu = v11;
-            kraj = v12;
-            wojew = v13;
-            powiat = v14;
-            gmina = v15;
+            dataOd = pdataod;
+            dataDo = pdatado;
+            kodUS = pKodUS;
+            nazwa = pNazwa;
+            nip = pNip;
+            regon = pRegon;
+            kodpoczt = pKodpoczt;
+            miasto = pMiasto;
+            ulica = pUlica;
+            nrdomu = pNrdomu;
+            nrlokalu = pNrlokalu;
+            kraj = pKraj;
+            wojew = pWoj;
+            powiat = pPow;
+            gmina = pGmina;
             celZlozenia = "1";
 
             if (!string.IsNullOrEmpty(nip)) nip = nip.Replace("-", "");

@@ -59,14 +59,14 @@ namespace SelreDor.VAT_Class
 
         private Schemat_JPKV7K_1.JPKPodmiot1 DanePodmiotu()
         {
-            Schemat_JPKV7K_1.JPKPodmiot1 p1 = new Schemat_JPKV7K_1.JPKPodmiot1();
-            p1.Item = new Schemat_JPKV7K_1.TPodmiotDowolnyBezAdresuOsobaNiefizyczna()
+            Schemat_JPKV7K_1.JPKPodmiot1 podmiot = new Schemat_JPKV7K_1.JPKPodmiot1();
+            podmiot.Item = new Schemat_JPKV7K_1.TPodmiotDowolnyBezAdresuOsobaNiefizyczna()
             {
                 NIP = nip,
                 Email = email,
                 PelnaNazwa = nazwa
             };
-            return p1;
+            return podmiot;
         }
 
         private Schemat_JPKV7K_1.JPKNaglowek NaglowekFormularza()
@@ -82,14 +82,14 @@ namespace SelreDor.VAT_Class
             naglowek.CelZlozenia.Value = celZlozenia == "0" ? (sbyte)1 : (sbyte)2;
             if (!string.IsNullOrEmpty(kodUS))
             {
-                string tu = kodUS;
+                string kod = kodUS;
                 try
                 {
-                    if (!tu.StartsWith("Item"))
+                    if (!kod.StartsWith("Item"))
                     {
-                        tu = "Item" + tu;
+                        kod = "Item" + kod;
                     }
-                    naglowek.KodUrzedu = (Schemat_JPKV7K_1.TKodUS)Enum.Parse(typeof(Schemat_JPKV7K_1.TKodUS), tu);
+                    naglowek.KodUrzedu = (Schemat_JPKV7K_1.TKodUS)Enum.Parse(typeof(Schemat_JPKV7K_1.TKodUS), kod);
                 }
                 catch (Exception ex)
                 {

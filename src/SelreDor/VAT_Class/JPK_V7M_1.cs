@@ -82,14 +82,14 @@ namespace SelreDor.VAT_Class
 
         private Schemat_JPKV7M_1.JPKNaglowek NaglowekFormularza()
         {
-            Schemat_JPKV7M_1.JPKNaglowek naglowkiem = new Schemat_JPKV7M_1.JPKNaglowek();
+            Schemat_JPKV7M_1.JPKNaglowek naglowek = new Schemat_JPKV7M_1.JPKNaglowek();
 
-            naglowkiem.KodFormularza = new Schemat_JPKV7M_1.TNaglowekKodFormularza();
-            naglowkiem.WariantFormularza = 1;
-            naglowkiem.DataWytworzeniaJPK = System.DateTime.Now;
-            naglowkiem.NazwaSystemu = "INFRA FK";
-            naglowkiem.CelZlozenia = new Schemat_JPKV7M_1.TNaglowekCelZlozenia();
-            naglowkiem.CelZlozenia.Value = celZlozenia == "0" ? (sbyte)1 : (sbyte)2;
+            naglowek.KodFormularza = new Schemat_JPKV7M_1.TNaglowekKodFormularza();
+            naglowek.WariantFormularza = 1;
+            naglowek.DataWytworzeniaJPK = System.DateTime.Now;
+            naglowek.NazwaSystemu = "INFRA FK";
+            naglowek.CelZlozenia = new Schemat_JPKV7M_1.TNaglowekCelZlozenia();
+            naglowek.CelZlozenia.Value = celZlozenia == "0" ? (sbyte)1 : (sbyte)2;
 
             if (!String.IsNullOrEmpty(kodUS))
             {
@@ -101,7 +101,7 @@ namespace SelreDor.VAT_Class
                     {
                         kod = "Item" + kod;
                     }
-                    naglowkiem.KodUrzedu = (Schemat_JPKV7M_1.TKodUS)Enum.Parse(typeof(Schemat_JPKV7M_1.TKodUS), kod);
+                    naglowek.KodUrzedu = (Schemat_JPKV7M_1.TKodUS)Enum.Parse(typeof(Schemat_JPKV7M_1.TKodUS), kod);
                 }
                 catch (Exception ex)
                 {
@@ -110,9 +110,9 @@ namespace SelreDor.VAT_Class
                 
             }
 
-            naglowkiem.Rok = rok.ToString();
-            naglowkiem.Miesiac = (sbyte)mc;
-            return naglowkiem;
+            naglowek.Rok = rok.ToString();
+            naglowek.Miesiac = (sbyte)mc;
+            return naglowek;
         }
 
         internal void Podsumuj(out decimal vsp, out decimal vza)
