@@ -102,7 +102,7 @@ namespace SelreDor
             try
             {
                 string plik = this.parametryWywolania[0];
-                this.Wczytaj(this.parametryWywolania[0], true);
+                this.Wczytaj(plik, true);
                 this.ZapiszXML(null, true);
                 if (this.parametryWywolania.Length > 0 && File.Exists(plik))
                 {
@@ -312,8 +312,7 @@ namespace SelreDor
             {
                 email = null;
             }
-            string res = this.ZapiszXML(email);
-            e.Result = res;
+            e.Result = this.ZapiszXML(email);
         }
 
         private void Bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

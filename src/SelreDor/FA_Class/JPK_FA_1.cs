@@ -248,7 +248,7 @@ namespace SelreDor.FA_Class
             if (snip.Length != 10) return false;
             try
             {
-                long ltest = Int64.Parse(snip);
+                long.Parse(snip);
             }
             catch
             {

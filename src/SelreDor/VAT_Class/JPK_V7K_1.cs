@@ -109,13 +109,11 @@ namespace SelreDor.VAT_Class
 
         private decimal DajWierszCntrlSprzedaz()
         {
-            decimal result = 0;
             var cntrlsprzedaz = new Schemat_JPKV7K_1.JPKEwidencjaSprzedazCtrl();
             cntrlsprzedaz.LiczbaWierszySprzedazy = jpk.Ewidencja.SprzedazWiersz.Count().ToString();
             cntrlsprzedaz.PodatekNalezny = PoliczPodatekISprawdzPoprawnoscSprzedaz();
-            result = cntrlsprzedaz.PodatekNalezny;
             jpk.Ewidencja.SprzedazCtrl = cntrlsprzedaz;
-            return result;
+            return cntrlsprzedaz.PodatekNalezny;
         }
 
         private decimal PoliczPodatekISprawdzPoprawnoscSprzedaz()
@@ -123,7 +121,7 @@ namespace SelreDor.VAT_Class
             decimal result = 0;
             foreach (var item in jpk.Ewidencja.SprzedazWiersz)
             {
-                if (!item.TypDokumentuSpecified || !(item.TypDokumentu == Schemat_JPKV7K_1.TDowoduSprzedazy.FP))
+                if (!item.TypDokumentuSpecified || item.TypDokumentu != Schemat_JPKV7K_1.TDowoduSprzedazy.FP)
                 {
                     result += (item.K_16 + item.K_18 + item.K_20 + item.K_24 + item.K_26 + item.K_28 + item.K_30 + item.K_32 + item.K_33 + item.K_34 - item.K_35 - item.K_36);
                 }
@@ -152,13 +150,11 @@ namespace SelreDor.VAT_Class
 
         private decimal DajWierszCntrlZakup()
         {
-            decimal result = 0;
             var cntrlzakup = new Schemat_JPKV7K_1.JPKEwidencjaZakupCtrl();
             cntrlzakup.LiczbaWierszyZakupow = jpk.Ewidencja.ZakupWiersz.Count().ToString();
             cntrlzakup.PodatekNaliczony = PoliczPodatekISprawdzPoprawnoscZakup();
-            result = cntrlzakup.PodatekNaliczony;
             jpk.Ewidencja.ZakupCtrl = cntrlzakup;
-            return result;
+            return cntrlzakup.PodatekNaliczony;
         }
 
         private decimal PoliczPodatekISprawdzPoprawnoscZakup()

@@ -117,7 +117,7 @@ namespace SelreDor.VAT_Class
 
         internal void Podsumuj(out decimal vsp, out decimal vza)
         {
-            vsp = DajWierszCntrlSprzedaz(); ;
+            vsp = DajWierszCntrlSprzedaz();
             vza = DajWierszCntrlZakup();
         }
 
@@ -431,7 +431,7 @@ namespace SelreDor.VAT_Class
             decimal k38 = k16 + k18 + k20 + k24 + k26 + k28 + k30 + k32 + k33 + k34 - k35 - k36;
             poz.P_38 = k38.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
-            decimal k48 = default(decimal);
+            decimal k48 = decimal.Zero;
             if (poz.P_39 != null || poz.P_41 != null || poz.P_43 != null || poz.P_44 != null || poz.P_45 != null || poz.P_46 != null || poz.P_47 != null)
             {
                 k48 = k39 + k41 + k43 + k44 + k45 + k46 + k47;
@@ -444,7 +444,7 @@ namespace SelreDor.VAT_Class
 
             if (k38 - k48 <= 0)
             {
-                k49 = default(decimal);
+                k49 = decimal.Zero;
                 poz.P_49 = k49.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             else if (k49 > k38 - k48)
@@ -455,7 +455,7 @@ namespace SelreDor.VAT_Class
 
             if (k38 - k48 - k49 <= 0)
             {
-                k50 = default(decimal);
+                k50 = decimal.Zero;
                 poz.P_50 = k50.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             else if (k50 > k38 - k48 - k49)
@@ -469,11 +469,11 @@ namespace SelreDor.VAT_Class
 
             if (k38 - k48 > 0 || k52 < 0)
             {
-                k52 = default(decimal);
+                k52 = decimal.Zero;
                 poz.P_52 = null;
             }
 
-            decimal k53 = default(decimal);
+            decimal k53 = decimal.Zero;
             if (k48 - k38 >= 0)
             {
                 k53 = k48 - k38 + k52;
@@ -490,7 +490,7 @@ namespace SelreDor.VAT_Class
             }
             else
             {
-                k54 = default(decimal);
+                k54 = decimal.Zero;
                 poz.P_54 = null;
             }
 
@@ -501,7 +501,7 @@ namespace SelreDor.VAT_Class
                 poz.Item = 1;
             }
 
-            decimal k62 = default(decimal);
+            decimal k62 = decimal.Zero;
             if (poz.P_53 != null || poz.P_54 != null)
             {
                 k62 = k53 - k54;
@@ -515,13 +515,11 @@ namespace SelreDor.VAT_Class
 
         private decimal DajWierszCntrlSprzedaz()
         {
-            decimal result = decimal.Zero;
             Schemat_JPKV7M_1.JPKEwidencjaSprzedazCtrl wierszCtrl = new Schemat_JPKV7M_1.JPKEwidencjaSprzedazCtrl();
             wierszCtrl.LiczbaWierszySprzedazy = jpk.Ewidencja.SprzedazWiersz.Count().ToString();
             wierszCtrl.PodatekNalezny = PoliczPodatekISprawdzPoprawnoscSprzedaz();
-            result = wierszCtrl.PodatekNalezny;
             jpk.Ewidencja.SprzedazCtrl = wierszCtrl;
-            return result;
+            return wierszCtrl.PodatekNalezny;
         }
 
         private decimal PoliczPodatekISprawdzPoprawnoscSprzedaz()
@@ -560,13 +558,11 @@ namespace SelreDor.VAT_Class
 
         private decimal DajWierszCntrlZakup()
         {
-            decimal result = decimal.Zero;
             Schemat_JPKV7M_1.JPKEwidencjaZakupCtrl wierszCtrl = new Schemat_JPKV7M_1.JPKEwidencjaZakupCtrl();
             wierszCtrl.LiczbaWierszyZakupow = jpk.Ewidencja.ZakupWiersz.Count().ToString();
             wierszCtrl.PodatekNaliczony = PoliczPodatekISprawdzPoprawnoscZakup();
-            result = wierszCtrl.PodatekNaliczony;
             jpk.Ewidencja.ZakupCtrl = wierszCtrl;
-            return result;
+            return wierszCtrl.PodatekNaliczony;
         }
 
         private decimal PoliczPodatekISprawdzPoprawnoscZakup()

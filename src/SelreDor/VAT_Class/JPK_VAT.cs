@@ -121,15 +121,12 @@ namespace SelreDor.VAT_Class {
 
 		private decimal DajWierszCntrlSprzedaz()
 		{
-			decimal PodAkt = 0;
-
 			var result = new Schemat_JPKVAT_2.JPKSprzedazCtrl();
 			result.LiczbaWierszySprzedazy = jpk.SprzedazWiersz.Count().ToString();
 			result.PodatekNalezny = PoliczPodatekISprawdzPoprawnoscSprzedaz();
-			PodAkt = result.PodatekNalezny;
 			if (jpk.SprzedazWiersz.Count() > 0) jpk.SprzedazCtrl = result;
 
-			return PodAkt;
+			return result.PodatekNalezny;
 		}
 
 		private decimal PoliczPodatekISprawdzPoprawnoscSprzedaz()
@@ -198,15 +195,12 @@ namespace SelreDor.VAT_Class {
 
 		private decimal DajWierszCntrlZakup()
 		{
-			decimal PodAkt = 0;
-
 			var result = new Schemat_JPKVAT_2.JPKZakupCtrl();
 			result.LiczbaWierszyZakupow = jpk.ZakupWiersz.Count().ToString();
 			result.PodatekNaliczony = PoliczPodatekISprawdzPoprawnoscZakup();
-			PodAkt = result.PodatekNaliczony;
 			if (jpk.ZakupWiersz.Count() > 0) jpk.ZakupCtrl = result;
 
-			return PodAkt;
+			return result.PodatekNaliczony;
 		}
 
 		private decimal PoliczPodatekISprawdzPoprawnoscZakup()
@@ -348,15 +342,12 @@ namespace SelreDor.VAT_Class {
 
 		private decimal DajWierszCntrlSprzedaz()
 		{
-			decimal PodAkt = 0;
-
 			var result = new Schemat_JPKVAT_3.JPKSprzedazCtrl();
 			result.LiczbaWierszySprzedazy = jpk.SprzedazWiersz.Count().ToString();
 			result.PodatekNalezny = PoliczPodatekISprawdzPoprawnoscSprzedaz();
-			PodAkt = result.PodatekNalezny;
 			if (jpk.SprzedazWiersz.Count() > 0) jpk.SprzedazCtrl = result;
 
-			return PodAkt;
+			return result.PodatekNalezny;
 		}
 
 		private decimal PoliczPodatekISprawdzPoprawnoscSprzedaz()
@@ -425,15 +416,12 @@ namespace SelreDor.VAT_Class {
 
 		private decimal DajWierszCntrlZakup()
 		{
-			decimal PodAkt = 0;
-
 			var result = new Schemat_JPKVAT_3.JPKZakupCtrl();
 			result.LiczbaWierszyZakupow = jpk.ZakupWiersz.Count().ToString();
 			result.PodatekNaliczony = PoliczPodatekISprawdzPoprawnoscZakup();
-			PodAkt = result.PodatekNaliczony;
 			if (jpk.ZakupWiersz.Count() > 0) jpk.ZakupCtrl = result;
 
-			return PodAkt;
+			return result.PodatekNaliczony;
 		}
 
 		private decimal PoliczPodatekISprawdzPoprawnoscZakup()

@@ -13,7 +13,6 @@ namespace SelreDor.PobranieXML
 
         internal static XmlDocument WczytajZapiszXMLFaktura_3(string plik)
         {
-            XmlDocument doc = new XmlDocument();
             DSDaneJPK mDaneJPK = new DSDaneJPK();
             mDaneJPK.ReadXml(plik);
 
@@ -129,9 +128,9 @@ namespace SelreDor.PobranieXML
                     jpkFakturaWiersz.P_7 = drP.NazwaTowaru;
                     jpkFakturaWiersz.P_8A = drP.Miara;
                     jpkFakturaWiersz.P_8B = drP.Ilosc;
-                    jpkFakturaWiersz.P_8BSpecified = Math.Abs(drP.Ilosc) > 0 ? true : false;
+                    jpkFakturaWiersz.P_8BSpecified = Math.Abs(drP.Ilosc) > 0;
                     jpkFakturaWiersz.P_9A = drP.CenaNetto;
-                    jpkFakturaWiersz.P_9ASpecified = Math.Abs(drP.CenaNetto) > 0 ? true : false;
+                    jpkFakturaWiersz.P_9ASpecified = Math.Abs(drP.CenaNetto) > 0;
                     if (Math.Abs(drP.CenaBrutto_Opcjonalna) > 0)
                     {
                         jpkFakturaWiersz.P_9B = drP.CenaBrutto_Opcjonalna;
@@ -140,7 +139,7 @@ namespace SelreDor.PobranieXML
                         jpkFakturaWiersz.P_11ASpecified = true;
                     }
                     jpkFakturaWiersz.P_10 = drP.WartoscUpustu;
-                    jpkFakturaWiersz.P_10Specified = Math.Abs(drP.WartoscUpustu) > 0 ? true : false;
+                    jpkFakturaWiersz.P_10Specified = Math.Abs(drP.WartoscUpustu) > 0;
                     jpkFakturaWiersz.P_11 = drP.WartoscNetto;
                     jpkFakturaWiersz.P_11Specified = true;
 
@@ -161,14 +160,12 @@ namespace SelreDor.PobranieXML
             jpkFA.DopiszJPKFakturaIDajCtrl(jpk_faktury);
             jpkFA.DopiszJPKFakturaWierszIDajCtrl(jpk_faktura_wiersze);
 
-            doc = jpkFA.TworzXML();
-            return doc;
+            return jpkFA.TworzXML();
         }
 
 
         internal static XmlDocument WczytajZapiszXMLFaktura_2(string plik)
         {
-            XmlDocument doc = new XmlDocument();
             DSDaneJPK mDaneJPK = new DSDaneJPK();
             mDaneJPK.ReadXml(plik);
 
@@ -286,9 +283,9 @@ namespace SelreDor.PobranieXML
                     jpkFakturaWiersz.P_7 = drP.NazwaTowaru;
                     jpkFakturaWiersz.P_8A = drP.Miara;
                     jpkFakturaWiersz.P_8B = drP.Ilosc;
-                    jpkFakturaWiersz.P_8BSpecified = Math.Abs(drP.Ilosc) > 0 ? true : false;
+                    jpkFakturaWiersz.P_8BSpecified = Math.Abs(drP.Ilosc) > 0;
                     jpkFakturaWiersz.P_9A = drP.CenaNetto;
-                    jpkFakturaWiersz.P_9ASpecified = Math.Abs(drP.CenaNetto) > 0 ? true : false;
+                    jpkFakturaWiersz.P_9ASpecified = Math.Abs(drP.CenaNetto) > 0;
                     if (Math.Abs(drP.CenaBrutto_Opcjonalna) > 0)
                     {
                         jpkFakturaWiersz.P_9B = drP.CenaBrutto_Opcjonalna;
@@ -297,7 +294,7 @@ namespace SelreDor.PobranieXML
                         jpkFakturaWiersz.P_11ASpecified = true;
                     }
                     jpkFakturaWiersz.P_10 = drP.WartoscUpustu;
-                    jpkFakturaWiersz.P_10Specified = Math.Abs(drP.WartoscUpustu) > 0 ? true : false;
+                    jpkFakturaWiersz.P_10Specified = Math.Abs(drP.WartoscUpustu) > 0;
                     jpkFakturaWiersz.P_11 = drP.WartoscNetto;
                     jpkFakturaWiersz.P_11Specified = true;
 
@@ -319,14 +316,12 @@ namespace SelreDor.PobranieXML
             jpkFA.DopiszJPKFakturaWierszIDajCtrl(jpk_faktura_wiersze);
             jpkFA.JPK.StawkiPodatku = new Schemat_JPKFA_2.JPKStawkiPodatku { Stawka1 = 23, Stawka2 = 8, Stawka3 = 5 };
 
-            doc = jpkFA.TworzXML();
-            return doc;
+            return jpkFA.TworzXML();
         }
 
 
         internal static XmlDocument WczytajZapiszXMLFaktura_1(string plik)
         {
-            XmlDocument doc = new XmlDocument();
             DSDaneJPK mDaneJPK = new DSDaneJPK();
             mDaneJPK.ReadXml(plik);
 
@@ -439,9 +434,9 @@ namespace SelreDor.PobranieXML
                     jpkFakturaWiersz.P_7 = drP.NazwaTowaru;
                     jpkFakturaWiersz.P_8A = drP.Miara;
                     jpkFakturaWiersz.P_8B = drP.Ilosc;
-                    jpkFakturaWiersz.P_8BSpecified = Math.Abs(drP.Ilosc) > 0 ? true : false;
+                    jpkFakturaWiersz.P_8BSpecified = Math.Abs(drP.Ilosc) > 0;
                     jpkFakturaWiersz.P_9A = drP.CenaNetto;
-                    jpkFakturaWiersz.P_9ASpecified = Math.Abs(drP.CenaNetto) > 0 ? true : false;
+                    jpkFakturaWiersz.P_9ASpecified = Math.Abs(drP.CenaNetto) > 0;
                     if (Math.Abs(drP.CenaBrutto_Opcjonalna) > 0)
                     {
                         jpkFakturaWiersz.P_9B = drP.CenaBrutto_Opcjonalna;
@@ -450,7 +445,7 @@ namespace SelreDor.PobranieXML
                         jpkFakturaWiersz.P_11ASpecified = true;
                     }
                     jpkFakturaWiersz.P_10 = drP.WartoscUpustu;
-                    jpkFakturaWiersz.P_10Specified = Math.Abs(drP.WartoscUpustu) > 0 ? true : false;
+                    jpkFakturaWiersz.P_10Specified = Math.Abs(drP.WartoscUpustu) > 0;
                     jpkFakturaWiersz.P_11 = drP.WartoscNetto;
                     jpkFakturaWiersz.P_11Specified = true;
 
@@ -472,8 +467,7 @@ namespace SelreDor.PobranieXML
             jpkFA.DopiszJPKFakturaWierszIDajCtrl(jpk_faktura_wiersze);
             jpkFA.JPK.StawkiPodatku = new Schemat_JPKFA_1.JPKStawkiPodatku { Stawka1 = 23, Stawka2 = 8, Stawka3 = 5 };
 
-            doc = jpkFA.TworzXML();
-            return doc;
+            return jpkFA.TworzXML();
         }
     }
 }
