@@ -167,7 +167,7 @@ namespace SelreDor
                             lSW.NrKontrahenta = lSW.NrKontrahenta.Replace("-", "").Replace(" ", "").Replace(".", "");
                             if (string.IsNullOrEmpty(lSW.NrKontrahenta)) lSW.NrKontrahenta = "brak";
 
-                            if (lSW.NrKontrahenta != "brak" && !string.IsNullOrEmpty(lSW.NrKontrahenta) && !Char.IsDigit(lSW.NrKontrahenta[0]) && !Char.IsDigit(lSW.NrKontrahenta[1]) && lSW.NrKontrahenta.Length > 2)
+                            if (lSW.NrKontrahenta != "brak" && !string.IsNullOrEmpty(lSW.NrKontrahenta) && lSW.NrKontrahenta.Length > 2 && !Char.IsDigit(lSW.NrKontrahenta[0]) && !Char.IsDigit(lSW.NrKontrahenta[1]))
                             {
                                 lSW.KodKrajuNadaniaTIN = lSW.NrKontrahenta.Substring(0, 2);
                                 lSW.NrKontrahenta = lSW.NrKontrahenta.Substring(2);
@@ -486,7 +486,7 @@ namespace SelreDor
                             if (lZW.NrDostawcy == null) lZW.NrDostawcy = "brak";
                             lZW.NrDostawcy = lZW.NrDostawcy.Replace("-", "");
 
-                            if (lZW.NrDostawcy != "brak" && !string.IsNullOrEmpty(lZW.NrDostawcy) && !Char.IsDigit(lZW.NrDostawcy[0]) && !Char.IsDigit(lZW.NrDostawcy[1]) && lZW.NrDostawcy.Length > 2)
+                            if (lZW.NrDostawcy != "brak" && !string.IsNullOrEmpty(lZW.NrDostawcy) && lZW.NrDostawcy.Length > 2 && !Char.IsDigit(lZW.NrDostawcy[0]) && !Char.IsDigit(lZW.NrDostawcy[1]))
                             {
                                 lZW.KodKrajuNadaniaTIN = lZW.NrDostawcy.Substring(0, 2);
                                 lZW.NrDostawcy = lZW.NrDostawcy.Substring(2);
@@ -721,7 +721,7 @@ namespace SelreDor
                             lSW.NrKontrahenta = lSW.NrKontrahenta.Replace("-", "").Replace(" ", "").Replace(".", "");
                             if (string.IsNullOrEmpty(lSW.NrKontrahenta)) lSW.NrKontrahenta = "brak";
 
-                            if (lSW.NrKontrahenta != "brak" && !string.IsNullOrEmpty(lSW.NrKontrahenta) && !Char.IsDigit(lSW.NrKontrahenta[0]) && !Char.IsDigit(lSW.NrKontrahenta[1]) && lSW.NrKontrahenta.Length > 2)
+                            if (lSW.NrKontrahenta != "brak" && !string.IsNullOrEmpty(lSW.NrKontrahenta) && lSW.NrKontrahenta.Length > 2 && !Char.IsDigit(lSW.NrKontrahenta[0]) && !Char.IsDigit(lSW.NrKontrahenta[1]))
                             {
                                 lSW.KodKrajuNadaniaTIN = lSW.NrKontrahenta.Substring(0, 2);
                                 lSW.NrKontrahenta = lSW.NrKontrahenta.Substring(2);
@@ -1040,7 +1040,7 @@ namespace SelreDor
                             if (lZW.NrDostawcy == null) lZW.NrDostawcy = "brak";
                             lZW.NrDostawcy = lZW.NrDostawcy.Replace("-", "");
 
-                            if (lZW.NrDostawcy != "brak" && !string.IsNullOrEmpty(lZW.NrDostawcy) && !Char.IsDigit(lZW.NrDostawcy[0]) && !Char.IsDigit(lZW.NrDostawcy[1]) && lZW.NrDostawcy.Length > 2)
+                            if (lZW.NrDostawcy != "brak" && !string.IsNullOrEmpty(lZW.NrDostawcy) && lZW.NrDostawcy.Length > 2 && !Char.IsDigit(lZW.NrDostawcy[0]) && !Char.IsDigit(lZW.NrDostawcy[1]))
                             {
                                 lZW.KodKrajuNadaniaTIN = lZW.NrDostawcy.Substring(0, 2);
                                 lZW.NrDostawcy = lZW.NrDostawcy.Substring(2);

@@ -90,6 +90,21 @@ namespace SelreDor.Tests
         }
 
         [Fact]
+        public void JednoznakowyNIPKontrahentaIDostawcyZostajeNumerem()
+        {
+            XmlDocument dok = null;
+
+            var komunikaty = Uruchomienie.Komunikaty(() => dok = new PobranieTXT_ZapisXML().Tworz_JPK_V7K_1((Naglowek
+                + "C06;S;1;2020;11;1;05/11/2020;;;FV/1;;X;A;;;;;100000;23000;;000000000000000000000000000\n"
+                + "D04;Z;1;2020;11;1;06/11/2020;;;FZ/1;;Y;D;;;;;500000;115000;000").Split('\n').ToList(), null));
+
+            Assert.Empty(komunikaty);
+            var ewidencja = XDocument.Parse(dok.OuterXml).Root.Element(Ns + "Ewidencja");
+            Assert.Equal("X", (string)ewidencja.Element(Ns + "SprzedazWiersz").Element(Ns + "NrKontrahenta"));
+            Assert.Equal("Y", (string)ewidencja.Element(Ns + "ZakupWiersz").Element(Ns + "NrDostawcy"));
+        }
+
+        [Fact]
         public void NieznanyKodUrzeduDajeKomunikatZamiastPlikuDlaInnegoUrzedu()
         {
             XmlDocument dok = null;

@@ -131,10 +131,14 @@ namespace SelreDor.Tests
         [InlineData("DE123456789", "DE", "123456789")]
         [InlineData("526-025-02-74", null, "5260250274")]
         [InlineData("", null, "brak")]
+        [InlineData("X", null, "X")]
         public void PrefiksKrajuNIPTrafiaDoKodKrajuNadaniaTIN(string nip, string kraj, string numer)
         {
-            var ewidencja = Tworz(Wiersz("C09", "1/S/FV/1/2020", nip, "10000", "0")
-                + Wiersz("D05", "2/Z/FZ/1/2020", nip, "10000", "2300", "000", "")).Element(Ns + "Ewidencja");
+            XElement ewidencja = null;
+            var komunikaty = Uruchomienie.Komunikaty(() => ewidencja = Tworz(Wiersz("C09", "1/S/FV/1/2020", nip, "10000", "0")
+                + Wiersz("D05", "2/Z/FZ/1/2020", nip, "10000", "2300", "000", "")).Element(Ns + "Ewidencja"));
+
+            Assert.Empty(komunikaty);
 
             var sprzedaz = ewidencja.Element(Ns + "SprzedazWiersz");
             var zakup = ewidencja.Element(Ns + "ZakupWiersz");

@@ -89,6 +89,23 @@ namespace SelreDor.Tests
             Assert.Equal(46m, p.SumaVATZA);
         }
 
+        // sam podatek przy zerowej kwocie netto (korekta podatku) trafia do wiersza, jak do sumy kontrolnej
+        [Fact]
+        public void Podatek_przy_zerowym_netto_jest_w_wierszu_i_w_sumie_kontrolnej()
+        {
+            var dok = XDocument.Parse(new PobranieTXT_ZapisXML().Tworz_JPK_VAT_2(new List<string> { "FK",
+                "2017;1;1471;Firma Testowa Sp. z o.o.;526-000-12-46;012345678;00-001;Warszawa;Prosta;1;2;PL;mazowieckie;Warszawa;Warszawa;VAT-7(17);1;",
+                "C11;S;1;2017;1;1;05/01/2017;;;FV/1/2017;;1234563218;Odbiorca SA;Długa 5;00-002;Warszawa;;0;500",
+                "D05;Z;1;2017;1;1;12/01/2017;;;ZAK/1;;9876543210;Dostawca sp. j.;Polna 3;00-004;Łódź;;0;-1500" }).OuterXml).Root;
+
+            var sw = dok.Element(Ns + "SprzedazWiersz");
+            Assert.Equal(new[] { "K_23=0", "K_24=5" }, sw.Elements().Where(e => e.Name.LocalName.StartsWith("K_")).Select(e => e.Name.LocalName + "=" + e.Value));
+            Assert.Equal(5m, Kwota(dok.Element(Ns + "SprzedazCtrl"), "PodatekNalezny"));
+            var zw = dok.Element(Ns + "ZakupWiersz");
+            Assert.Equal(new[] { "K_45=0", "K_46=-15" }, zw.Elements().Where(e => e.Name.LocalName.StartsWith("K_")).Select(e => e.Name.LocalName + "=" + e.Value));
+            Assert.Equal(-15m, Kwota(dok.Element(Ns + "ZakupCtrl"), "PodatekNaliczony"));
+        }
+
         [Fact]
         public void Nieznany_kod_urzedu_daje_komunikat_zamiast_pliku_dla_innego_urzedu()
         {

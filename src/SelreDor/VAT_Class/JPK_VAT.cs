@@ -149,18 +149,18 @@ namespace SelreDor.VAT_Class {
 					wierszSprzedazy.K_12Specified = wierszSprzedazy.K_12 != 0;
 					wierszSprzedazy.K_13Specified = wierszSprzedazy.K_13 != 0;
 					wierszSprzedazy.K_14Specified = wierszSprzedazy.K_14 != 0;
-					wierszSprzedazy.K_16Specified = wierszSprzedazy.K_15Specified = wierszSprzedazy.K_15 != 0;
-					wierszSprzedazy.K_18Specified = wierszSprzedazy.K_17Specified = wierszSprzedazy.K_17 != 0;
-					wierszSprzedazy.K_20Specified = wierszSprzedazy.K_19Specified = wierszSprzedazy.K_19 != 0;
+					wierszSprzedazy.K_16Specified = wierszSprzedazy.K_15Specified = wierszSprzedazy.K_15 != 0 || wierszSprzedazy.K_16 != 0;
+					wierszSprzedazy.K_18Specified = wierszSprzedazy.K_17Specified = wierszSprzedazy.K_17 != 0 || wierszSprzedazy.K_18 != 0;
+					wierszSprzedazy.K_20Specified = wierszSprzedazy.K_19Specified = wierszSprzedazy.K_19 != 0 || wierszSprzedazy.K_20 != 0;
 					wierszSprzedazy.K_21Specified = wierszSprzedazy.K_21 != 0;
 					wierszSprzedazy.K_22Specified = wierszSprzedazy.K_22 != 0;
-					wierszSprzedazy.K_24Specified = wierszSprzedazy.K_23Specified = wierszSprzedazy.K_23 != 0;
-					wierszSprzedazy.K_26Specified = wierszSprzedazy.K_25Specified = wierszSprzedazy.K_25 != 0;
-					wierszSprzedazy.K_28Specified = wierszSprzedazy.K_27Specified = wierszSprzedazy.K_27 != 0;
-					wierszSprzedazy.K_30Specified = wierszSprzedazy.K_29Specified = wierszSprzedazy.K_29 != 0;
+					wierszSprzedazy.K_24Specified = wierszSprzedazy.K_23Specified = wierszSprzedazy.K_23 != 0 || wierszSprzedazy.K_24 != 0;
+					wierszSprzedazy.K_26Specified = wierszSprzedazy.K_25Specified = wierszSprzedazy.K_25 != 0 || wierszSprzedazy.K_26 != 0;
+					wierszSprzedazy.K_28Specified = wierszSprzedazy.K_27Specified = wierszSprzedazy.K_27 != 0 || wierszSprzedazy.K_28 != 0;
+					wierszSprzedazy.K_30Specified = wierszSprzedazy.K_29Specified = wierszSprzedazy.K_29 != 0 || wierszSprzedazy.K_30 != 0;
 					wierszSprzedazy.K_31Specified = wierszSprzedazy.K_31 != 0;
-					wierszSprzedazy.K_33Specified = wierszSprzedazy.K_32Specified = wierszSprzedazy.K_32 != 0;
-					wierszSprzedazy.K_35Specified = wierszSprzedazy.K_34Specified = wierszSprzedazy.K_34 != 0;
+					wierszSprzedazy.K_33Specified = wierszSprzedazy.K_32Specified = wierszSprzedazy.K_32 != 0 || wierszSprzedazy.K_33 != 0;
+					wierszSprzedazy.K_35Specified = wierszSprzedazy.K_34Specified = wierszSprzedazy.K_34 != 0 || wierszSprzedazy.K_35 != 0;
 					wierszSprzedazy.K_36Specified = wierszSprzedazy.K_36 != 0;
 					wierszSprzedazy.K_37Specified = wierszSprzedazy.K_37 != 0;
 					wierszSprzedazy.K_38Specified = wierszSprzedazy.K_38 != 0;
@@ -213,8 +213,8 @@ namespace SelreDor.VAT_Class {
 					wierszZakup.K_48 + wierszZakup.K_49 + wierszZakup.K_50;
 				if (!mag)
 				{
-					wierszZakup.K_44Specified = wierszZakup.K_43Specified = wierszZakup.K_43 != 0;
-					wierszZakup.K_46Specified = wierszZakup.K_45Specified = wierszZakup.K_45 != 0;
+					wierszZakup.K_44Specified = wierszZakup.K_43Specified = wierszZakup.K_43 != 0 || wierszZakup.K_44 != 0;
+					wierszZakup.K_46Specified = wierszZakup.K_45Specified = wierszZakup.K_45 != 0 || wierszZakup.K_46 != 0;
 					wierszZakup.K_47Specified = wierszZakup.K_47 != 0;
 					wierszZakup.K_48Specified = wierszZakup.K_48 != 0;
 					wierszZakup.K_49Specified = wierszZakup.K_49 != 0;
