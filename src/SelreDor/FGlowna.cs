@@ -24,6 +24,7 @@ namespace SelreDor
         string folder = null;
         bool zaokraglacDeklaracje = true;
         bool blokadaChkZaokraglijVAT7Checked = false;
+        string sumaSP, sumaZA;
         public FGlowna(string[] parametry)
         {
             InitializeComponent();
@@ -103,8 +104,8 @@ namespace SelreDor
             {
                 string plik = this.parametryWywolania[0];
                 this.Wczytaj(plik, true);
-                this.ZapiszXML(null, true);
-                if (this.parametryWywolania.Length > 0 && File.Exists(plik))
+                string zapisano = this.ZapiszXML(null, true);
+                if (zapisano != "" && this.parametryWywolania.Length > 0 && File.Exists(plik))
                 {
                     try
                     {
@@ -330,6 +331,8 @@ namespace SelreDor
             this.panel1.Enabled = true;
             if (jakiDokument.StartsWith("V"))
             {
+                txtBSumaSP.Text = sumaSP;
+                txtBSumaZ.Text = sumaZA;
                 txtBSumaSP.Visible = true;
                 txtBSumaZ.Visible = true;
                 labsp.Visible = true;
@@ -350,22 +353,22 @@ namespace SelreDor
                     case "V17_JPK_2":
                         xmlDokDoZapisu = pXML.Tworz_JPK_VAT_2(this.lstlinieTXT);
                         xmlDokDoZapisu.Save(Path.Combine(folderDocelowy.FullName, string.Format("JPK_VAT(2)_{0}.XML", pXML.Symbol_Nazwa)));
-                        this.txtBSumaSP.Text = pXML.SumaVATSP.ToString("F2");
-                        this.txtBSumaZ.Text = pXML.SumaVATZA.ToString("F2");
+                        this.sumaSP = pXML.SumaVATSP.ToString("F2");
+                        this.sumaZA = pXML.SumaVATZA.ToString("F2");
                         break;
                     case "V17_JPK_3":
                         xmlDokDoZapisu = pXML.Tworz_JPK_VAT_3(this.lstlinieTXT);
                         xmlDokDoZapisu.Save(Path.Combine(folderDocelowy.FullName, string.Format("JPK_VAT(3)_{0}.XML", pXML.Symbol_Nazwa)));
-                        this.txtBSumaSP.Text = pXML.SumaVATSP.ToString("F2");
-                        this.txtBSumaZ.Text = pXML.SumaVATZA.ToString("F2");
+                        this.sumaSP = pXML.SumaVATSP.ToString("F2");
+                        this.sumaZA = pXML.SumaVATZA.ToString("F2");
                         break;
                     case "V18_JPK_3":
                     case "V19_JPK_3":
                     case "V20_JPK_3":
                         xmlDokDoZapisu = pXML.Tworz_JPK_VAT_3(this.lstlinieTXT);
                         xmlDokDoZapisu.Save(Path.Combine(folderDocelowy.FullName, string.Format("JPK_VAT(3)_{0}.XML", pXML.Symbol_Nazwa)));
-                        this.txtBSumaSP.Text = pXML.SumaVATSP.ToString("F2");
-                        this.txtBSumaZ.Text = pXML.SumaVATZA.ToString("F2");
+                        this.sumaSP = pXML.SumaVATSP.ToString("F2");
+                        this.sumaZA = pXML.SumaVATZA.ToString("F2");
                         break;
                     case "V18_JPK_V7M_1":
                     case "V19_JPK_V7M_1":
@@ -373,16 +376,16 @@ namespace SelreDor
 
                         xmlDokDoZapisu = pXML.Tworz_JPK_V7M_1(this.lstlinieTXT, eMail, this.zaokraglacDeklaracje);
                         xmlDokDoZapisu.Save(Path.Combine(folderDocelowy.FullName, string.Format("JPK_V7M(1)_{0}.XML", pXML.Symbol_Nazwa)));
-                        this.txtBSumaSP.Text = pXML.SumaVATSP.ToString("F2");
-                        this.txtBSumaZ.Text = pXML.SumaVATZA.ToString("F2");
+                        this.sumaSP = pXML.SumaVATSP.ToString("F2");
+                        this.sumaZA = pXML.SumaVATZA.ToString("F2");
                         break;
                     case "V18_JPK_V7K_1":
                     case "V19_JPK_V7K_1":
                     case "V20_JPK_V7K_1":
                         xmlDokDoZapisu = pXML.Tworz_JPK_V7K_1(this.lstlinieTXT, eMail, this.zaokraglacDeklaracje);
                         xmlDokDoZapisu.Save(Path.Combine(folderDocelowy.FullName, string.Format("JPK_V7K(1)_{0}.XML", pXML.Symbol_Nazwa)));
-                        this.txtBSumaSP.Text = pXML.SumaVATSP.ToString("F2");
-                        this.txtBSumaZ.Text = pXML.SumaVATZA.ToString("F2");
+                        this.sumaSP = pXML.SumaVATSP.ToString("F2");
+                        this.sumaZA = pXML.SumaVATZA.ToString("F2");
                         break;
                     case "M1":
                         xmlDict = pXML.Tworz_JPK_MAG_1(this.lstlinieTXT);
@@ -419,7 +422,7 @@ namespace SelreDor
                         xmlDokDoZapisu.Save(Path.Combine(folderDocelowy.FullName, string.Format("JPK_FA(3)_{0}.XML", PobranieXML.ClassPobranieXML.symbol_nazwa)));
                 }
             }
-            if (bezOkna) return "";
+            if (bezOkna) return xmlDokDoZapisu != null ? folderDocelowy.FullName : "";
             if (xmlDokDoZapisu != null)
             {
                 using (var sw = new StringWriter())
@@ -454,7 +457,7 @@ namespace SelreDor
                 ProcessStartInfo ps = new ProcessStartInfo();
                 ps.FileName = Path.Combine(folder, "bat.exe");
                 ps.Arguments = "WERSJA";
-                Process.Start(ps);
+                Process.Start(ps).WaitForExit();
                 string fileBatWer = Path.Combine(folder, "bat.wer");
                 if (File.Exists(fileBatWer))
                 {

@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -73,6 +75,42 @@ namespace SelreDor.Tests
             }
 
             Assert.Equal(new[] { "JPK_FA(2)_Okres_01.01.2021-31.01.2021.XML" }, Directory.GetFiles(folder, "JPK_*").Select(Path.GetFileName));
+        }
+
+        [Fact]
+        public void ZapisVATWTleWpisujeSumyPodatkuWWatkuOkna()
+        {
+            string folder = Uruchomienie.Folder();
+            string txt = Plik(folder, "dane.txt", "FK\n2017;12;1471;Firma;526-000-12-46;;;;;;;;;;;VAT-7(17);1;\n"
+                + "C06;S;1;1;;;15/12/2017;;;FV 1;;5260001246;Odbiorca A;ul. Prosta 5;00-950;Warszawa;;10000;2300;;\n");
+            var watki = new List<int>();
+
+            using (var okno = new FGlowna(new string[0]))
+            {
+                typeof(FGlowna).GetField("folder", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(okno, folder);
+                Znajdz(okno, "txtBSumaSP").TextChanged += (s, e) => watki.Add(Thread.CurrentThread.ManagedThreadId);
+                Wywolaj(okno, "Wczytaj", txt, false);
+                Wywolaj(okno, "btnZapisz_Click", null, EventArgs.Empty);
+                var czas = Stopwatch.StartNew();
+                while (!Znajdz(okno, "panel1").Enabled && czas.Elapsed < TimeSpan.FromSeconds(30))
+                    Application.DoEvents();
+
+                Assert.StartsWith("<?xml", Znajdz(okno, "txtBView").Text);
+                Assert.Equal("23,00", Znajdz(okno, "txtBSumaSP").Text);
+                Assert.Equal("0,00", Znajdz(okno, "txtBSumaZ").Text);
+            }
+            Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, watki);
+        }
+
+        [Fact]
+        public void BezOknaNieudaneWczytaniePlikuGoNieUsuwa()
+        {
+            string txt = Plik(Uruchomienie.Folder(), "dane.txt", "FK\n");
+
+            using (var okno = new FGlowna(new[] { txt }))
+                Uruchomienie.Komunikaty(okno.CzytajZapiszBezOkna);
+
+            Assert.True(File.Exists(txt));
         }
 
         [Fact]
